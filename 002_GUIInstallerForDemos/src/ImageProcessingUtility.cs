@@ -1,0 +1,25 @@
+using System;
+using System.Drawing;
+
+
+namespace GUIInstallerForDemos
+{
+    internal class ImageProcessingUtility
+    {
+        public static Bitmap ScaleImage(Image image, int maxWidth, int maxHeight)
+        {
+            var ratioX = (double)maxWidth / image.Width;
+            var ratioY = (double)maxHeight / image.Height;
+            // The smaller ratio keeps the aspect ratio, so 400x200 into 100x100 gives 0.25 and
+            // 100x50. Smaller images are enlarged.
+            var ratio = Math.Min(ratioX, ratioY);
+
+            var newWidth = (int)(image.Width * ratio);
+            var newHeight = (int)(image.Height * ratio);
+
+            var newImage = new Bitmap(newWidth, newHeight);
+            Graphics.FromImage(newImage).DrawImage(image, 0, 0, newWidth, newHeight);
+            Bitmap b2 = new Bitmap(newImage);return b2;
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+
+using System.Windows.Forms;
+
+
+namespace GUIInstallerForDemos
+{
+    public class linksCrap
+    {
+        public static void createlinks(LinkLabel linkLabel, string place, string alltextplace)
+        {
+            Dictionary<string, string> dict = new Dictionary<string, string>();
+
+            foreach (var appSettingsKey in ConfigurationManager.AppSettings.AllKeys)
+            {
+                if (appSettingsKey.StartsWith(place + "_link_"))
+                {
+                    // The text after the last underscore names the link word, so "x_link_Help"
+                    // maps "Help" to that setting's value. A repeated word throws.
+                    dict.Add(appSettingsKey.Substring(appSettingsKey.LastIndexOf('_') + 1), ConfigurationManager.AppSettings[appSettingsKey]);
+                }
+            }
+
+            linkLabel.Text = ConfigurationManager.AppSettings[alltextplace];
+            
+            if (dict.Count == 0)
+            {
+                // An empty link area stops any of the text from looking clickable.
+                linkLabel.LinkArea = new LinkArea(0, 0);
+                return;
+            }
+
+
+            foreach (var s in dict.Keys)
+            {
+                foreach (var s1 in linkLabel.Text.Split(' '))
+                {
+                    // A link covers the key's length from the first place the word appears in the
+                    // label.
+                    if (s.StartsWith(s1))
+                    {
+                        var indexOf = linkLabel.Text.IndexOf(s1);
+                        linkLabel.Links.Add(indexOf, s.Length, dict[s]);
+                    }
+                }
+            }
+        }
+
+        public static void Link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start(e.Link.LinkData.ToString());
+        }
+    }
+}
