@@ -1,0 +1,8 @@
+using System.Waf.Applications;
+
+namespace SlimDesktop.View
+{
+    public interface IDesktopView : IView
+    {
+    }
+}
