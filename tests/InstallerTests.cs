@@ -79,11 +79,7 @@ namespace Tests
         [Fact]
         public void CreateRegistryKeyToMonitorKeepsAValueAlreadyThere()
         {
-            ClearFinishValue();
-            RegFuncs.CreateRegistryKeyToMonitor();
-            Assert.Equal("default", FinishValue());
-
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(KeyPath, true))
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyPath))
             {
                 key.SetValue("Finished", "done");
             }
