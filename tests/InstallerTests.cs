@@ -102,6 +102,12 @@ namespace Tests
             Assert.Equal(label.Text.IndexOf("Website"), website.Start);
             Assert.Equal(7, website.Length);
 
+            // A prefix word ("We"), a double space, punctuation and a repeated word: each key once, on its word.
+            var again = new LinkLabel();
+            linksCrap.createlinks(again, "again", "again_text");
+            Assert.Equal(new[] { again.Text.IndexOf("Guide"), again.Text.IndexOf("Website") },
+                again.Links.Cast<LinkLabel.Link>().Select(l => l.Start).OrderBy(i => i));
+
             var plain = new LinkLabel();
             linksCrap.createlinks(plain, "none", "main_text");
             Assert.Equal(0, plain.LinkArea.Length);

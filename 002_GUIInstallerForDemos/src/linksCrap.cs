@@ -36,15 +36,17 @@ namespace GUIInstallerForDemos
 
             foreach (var s in dict.Keys)
             {
+                var indexOf = 0;
                 foreach (var s1 in linkLabel.Text.Split(' '))
                 {
-                    // A link covers the key's length from the first place the word appears in the
-                    // label.
-                    if (s.StartsWith(s1))
+                    // A link covers the key's length from the first word of the label that starts
+                    // with the key.
+                    if (s1.StartsWith(s))
                     {
-                        var indexOf = linkLabel.Text.IndexOf(s1);
                         linkLabel.Links.Add(indexOf, s.Length, dict[s]);
+                        break;
                     }
+                    indexOf += s1.Length + 1;
                 }
             }
         }
