@@ -17,9 +17,11 @@ namespace GUIInstallerForDemos
             var newWidth = (int)(image.Width * ratio);
             var newHeight = (int)(image.Height * ratio);
 
-            var newImage = new Bitmap(newWidth, newHeight);
-            Graphics.FromImage(newImage).DrawImage(image, 0, 0, newWidth, newHeight);
-            Bitmap b2 = new Bitmap(newImage);return b2;
+            using (var newImage = new Bitmap(newWidth, newHeight))
+            {
+                using (var graphics = Graphics.FromImage(newImage)) graphics.DrawImage(image, 0, 0, newWidth, newHeight);
+                Bitmap b2 = new Bitmap(newImage);return b2;
+            }
         }
     }
 }

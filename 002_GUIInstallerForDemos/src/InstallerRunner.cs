@@ -24,6 +24,7 @@ namespace GUIInstallerForDemos
             Trace.WriteLine("<<<<< args : " + startInfo.Arguments);
 
             var pro = Process.Start(startInfo);
+            pro?.Dispose();
         }
         public void RunFirst()
         {
@@ -36,6 +37,7 @@ namespace GUIInstallerForDemos
             startInfo.UseShellExecute = true;
 
             var pro = Process.Start(startInfo);
+            pro?.Dispose();
 
         }
     }
