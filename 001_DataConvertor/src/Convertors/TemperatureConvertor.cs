@@ -15,7 +15,7 @@ namespace DataConvertor.Convertors {
         }
 
         public string GetName() {
-            return "TemperatureConvertor"; ;
+            return "TemperatureConvertor";
         }
 
         public string GetTitle() {
