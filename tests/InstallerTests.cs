@@ -91,7 +91,7 @@ namespace Tests
         public void CreateLinksLinksEachConfiguredWordAtItsPlace()
         {
             var label = new LinkLabel();
-            linksCrap.createlinks(label, "main", "main_text");
+            ConfiguredLinks.createlinks(label, "main", "main_text");
 
             Assert.Equal("Read the Guide or visit our Website", label.Text);
             Assert.Equal(2, label.Links.Count);
@@ -104,12 +104,12 @@ namespace Tests
 
             // A prefix word ("We"), a double space, punctuation and a repeated word: each key once, on its word.
             var again = new LinkLabel();
-            linksCrap.createlinks(again, "again", "again_text");
+            ConfiguredLinks.createlinks(again, "again", "again_text");
             Assert.Equal(new[] { again.Text.IndexOf("Guide"), again.Text.IndexOf("Website") },
                 again.Links.Cast<LinkLabel.Link>().Select(l => l.Start).OrderBy(i => i));
 
             var plain = new LinkLabel();
-            linksCrap.createlinks(plain, "none", "main_text");
+            ConfiguredLinks.createlinks(plain, "none", "main_text");
             Assert.Equal(0, plain.LinkArea.Length);
             Assert.All(plain.Links.Cast<LinkLabel.Link>(), l => Assert.Equal(0, l.Length));
         }

@@ -26,8 +26,8 @@ namespace GUIInstallerForDemos
             }
 
             var links = new LinkLabel { Bounds = new Rectangle(10, 220, 400, 40) };
-            linksCrap.createlinks(links, "main", "main_text");
-            links.LinkClicked += linksCrap.Link_LinkClicked;
+            ConfiguredLinks.createlinks(links, "main", "main_text");
+            links.LinkClicked += ConfiguredLinks.Link_LinkClicked;
 
             var about = new Label { Bounds = new Rectangle(10, 300, 300, 20), Text = AppMetadata.Copyright() + " " + AppMetadata.Company() };
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace GUIInstallerForDemos
 {
-    public class linksCrap
+    public class ConfiguredLinks
     {
         public static void createlinks(LinkLabel linkLabel, string place, string alltextplace)
         {
@@ -34,19 +34,19 @@ namespace GUIInstallerForDemos
             }
 
 
-            foreach (var s in dict.Keys)
+            foreach (var key in dict.Keys)
             {
-                var indexOf = 0;
-                foreach (var s1 in linkLabel.Text.Split(' '))
+                var wordStart = 0;
+                foreach (var word in linkLabel.Text.Split(' '))
                 {
                     // A link covers the key's length from the first word of the label that starts
                     // with the key.
-                    if (s1.StartsWith(s))
+                    if (word.StartsWith(key))
                     {
-                        linkLabel.Links.Add(indexOf, s.Length, dict[s]);
+                        linkLabel.Links.Add(wordStart, key.Length, dict[key]);
                         break;
                     }
-                    indexOf += s1.Length + 1;
+                    wordStart += word.Length + 1;
                 }
             }
         }
