@@ -67,13 +67,13 @@ namespace Tests
             Assert.Equal(new[] { @"HKEY_CURRENT_USER\Software\GUIInstallerForDemosTests", "Finished" },
                 RegFuncs.GetRegPathAndKeyFromString());
 
-            Assert.Same(Registry.CurrentUser, RegFuncs.GetBaseKeyFormString(@"HKEY_CURRENT_USER\Software"));
-            Assert.Same(Registry.ClassesRoot, RegFuncs.GetBaseKeyFormString(@"HKEY_CLASSES_ROOT\Software"));
-            Assert.Same(Registry.Users, RegFuncs.GetBaseKeyFormString(@"HKEY_USERS\Software"));
-            Assert.Same(Registry.CurrentConfig, RegFuncs.GetBaseKeyFormString(@"HKEY_CURRENT_CONFIG\Software"));
-            Assert.Same(Registry.LocalMachine, RegFuncs.GetBaseKeyFormString(@"HKEY_LOCAL_MACHINE\Software"));
-            Assert.Same(Registry.LocalMachine, RegFuncs.GetBaseKeyFormString(@"HKLM\Software"));
-            Assert.Null(RegFuncs.GetBaseKeyFormString("NoBackslash"));
+            Assert.Same(Registry.CurrentUser, RegFuncs.GetBaseKeyFromString(@"HKEY_CURRENT_USER\Software"));
+            Assert.Same(Registry.ClassesRoot, RegFuncs.GetBaseKeyFromString(@"HKEY_CLASSES_ROOT\Software"));
+            Assert.Same(Registry.Users, RegFuncs.GetBaseKeyFromString(@"HKEY_USERS\Software"));
+            Assert.Same(Registry.CurrentConfig, RegFuncs.GetBaseKeyFromString(@"HKEY_CURRENT_CONFIG\Software"));
+            Assert.Same(Registry.LocalMachine, RegFuncs.GetBaseKeyFromString(@"HKEY_LOCAL_MACHINE\Software"));
+            Assert.Same(Registry.LocalMachine, RegFuncs.GetBaseKeyFromString(@"HKLM\Software"));
+            Assert.Null(RegFuncs.GetBaseKeyFromString("NoBackslash"));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace GUIInstallerForDemos
             }
         }
 
-        public static RegistryKey GetBaseKeyFormString(String fullKey)
+        public static RegistryKey GetBaseKeyFromString(String fullKey)
         {
             try
             {
@@ -61,19 +61,19 @@ namespace GUIInstallerForDemos
 
         public static void CreateRegistryKeyToMonitor()
         {
-            var formString = GetRegPathAndKeyFromString();
-            if (formString.Length == 0 || formString[0] == null)
+            var pathAndKey = GetRegPathAndKeyFromString();
+            if (pathAndKey.Length == 0 || pathAndKey[0] == null)
                 return;
 
-            var reg = GetBaseKeyFormString(formString[0]);
+            var reg = GetBaseKeyFromString(pathAndKey[0]);
             // Opens the path below the root for writing, creating it if needed.
-            reg = reg.CreateSubKey(formString[0].Substring(formString[0].IndexOf('\\')+1));
+            reg = reg.CreateSubKey(pathAndKey[0].Substring(pathAndKey[0].IndexOf('\\')+1));
 
             // An existing value is kept. "default" is written only when the value is absent.
-            var regVal = reg.GetValue(formString[1], "noValue");
+            var regVal = reg.GetValue(pathAndKey[1], "noValue");
             if (regVal.ToString() == "noValue")
             {
-                reg.SetValue(formString[1],"default");
+                reg.SetValue(pathAndKey[1],"default");
             }
             
             reg.Close();
