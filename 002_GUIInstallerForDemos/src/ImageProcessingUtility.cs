@@ -20,7 +20,7 @@ namespace GUIInstallerForDemos
             using (var newImage = new Bitmap(newWidth, newHeight))
             {
                 using (var graphics = Graphics.FromImage(newImage)) graphics.DrawImage(image, 0, 0, newWidth, newHeight);
-                Bitmap b2 = new Bitmap(newImage);return b2;
+                return new Bitmap(newImage);
             }
         }
     }

@@ -23,8 +23,7 @@ namespace GUIInstallerForDemos
 
             Trace.WriteLine("<<<<< args : " + startInfo.Arguments);
 
-            var pro = Process.Start(startInfo);
-            pro?.Dispose();
+            Process.Start(startInfo)?.Dispose();
         }
         public void RunFirst()
         {
@@ -36,8 +35,7 @@ namespace GUIInstallerForDemos
             startInfo.CreateNoWindow = true;
             startInfo.UseShellExecute = true;
 
-            var pro = Process.Start(startInfo);
-            pro?.Dispose();
+            Process.Start(startInfo)?.Dispose();
 
         }
     }
