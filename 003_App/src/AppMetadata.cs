@@ -29,7 +29,7 @@ namespace App
                 Assembly entryAssembly = Assembly.GetEntryAssembly();
                 if (entryAssembly != null)
                 {
-                    AssemblyProductAttribute attribute = (AssemblyProductAttribute)Attribute.GetCustomAttribute(entryAssembly, Type.GetTypeFromHandle(ProductAttributeTypes.ir()));
+                    AssemblyProductAttribute attribute = (AssemblyProductAttribute)Attribute.GetCustomAttribute(entryAssembly, typeof(AssemblyProductAttribute));
                     // An assembly without this attribute gives null here, which also becomes an
                     // empty text.
                     product = (attribute == null) ? "" : attribute.Product;
@@ -66,7 +66,7 @@ namespace App
                 Assembly entryAssembly = Assembly.GetEntryAssembly();
                 if (entryAssembly != null)
                 {
-                    AssemblyCompanyAttribute attribute = (AssemblyCompanyAttribute)Attribute.GetCustomAttribute(entryAssembly, Type.GetTypeFromHandle(CompanyAttributeTypes.ib()));
+                    AssemblyCompanyAttribute attribute = (AssemblyCompanyAttribute)Attribute.GetCustomAttribute(entryAssembly, typeof(AssemblyCompanyAttribute));
                     company = (attribute == null) ? "" : attribute.Company;
                 }
                 else
@@ -86,7 +86,7 @@ namespace App
                 Assembly entryAssembly = Assembly.GetEntryAssembly();
                 if (entryAssembly != null)
                 {
-                    AssemblyCopyrightAttribute attribute = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(entryAssembly, Type.GetTypeFromHandle(CopyrightAttributeTypes.ip()));
+                    AssemblyCopyrightAttribute attribute = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(entryAssembly, typeof(AssemblyCopyrightAttribute));
                     copyright = (attribute == null) ? "" : attribute.Copyright;
                 }
                 else
