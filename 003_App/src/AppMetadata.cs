@@ -2,7 +2,6 @@ namespace App
 {
     using System;
     using System.Reflection;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// Each value is read from the entry assembly on first use and then kept in a static field with
@@ -19,7 +18,6 @@ namespace App
         private static string copyright;
         private static bool copyrightLoaded;
 
-        [SpecialName]
         public static string Product()
         {
             if (!productLoaded)
@@ -45,7 +43,6 @@ namespace App
             return product;
         }
 
-        [SpecialName]
         public static string Version()
         {
             if (!versionLoaded)
@@ -58,7 +55,6 @@ namespace App
             return version;
         }
 
-        [SpecialName]
         public static string Company()
         {
             if (!companyLoaded)
@@ -78,7 +74,6 @@ namespace App
             return company;
         }
 
-        [SpecialName]
         public static string Copyright()
         {
             if (!copyrightLoaded)
