@@ -151,27 +151,27 @@ namespace SlimDesktop
 
         private void twitterBtn_Click(string obj)
         {
-            OenUrl("http://twitter.com");            
+            OpenUrl("http://twitter.com");            
         }
 
-        private void OenUrl(string p)
+        private void OpenUrl(string url)
         {
-            System.Diagnostics.Process.Start(p);
+            System.Diagnostics.Process.Start(url);
         }
 
         private void translateBtn_Click(string obj)
         {
-            OenUrl("http://translate.google.com");            
+            OpenUrl("http://translate.google.com");            
         }
 
         private void youtubeBtn_Click(string obj)
         {
-            OenUrl("http://youtube.com");            
+            OpenUrl("http://youtube.com");            
         }
 
         private void faceBtn_Click(string obj)
         {
-            OenUrl("http://facebook.com");
+            OpenUrl("http://facebook.com");
         }
 
         private void StackPanel_MouseUp(object sender, MouseButtonEventArgs e)
@@ -181,24 +181,22 @@ namespace SlimDesktop
 
         private void ExpandPlacer()
         {
-            // The Expend storyboard widens this column from 5 to 10; the threshold of 6 lets it
+            // The Expand storyboard widens this column from 5 to 10; the threshold of 6 lets it
             // fire only from the collapsed width.
-            if (fuckit.Width.Value < 6)
+            if (placerCol.Width.Value < 6)
             {
-                Storyboard sb = this.FindResource("Expend") as Storyboard;
+                Storyboard sb = this.FindResource("Expand") as Storyboard;
                 sb.Begin();
             }
         }
 
         private void CollapsePlacer()
         {
-            var btnWidth = btnCol.Width;
-
             // The handle column is narrowed only when the button column is fully closed, so
             // leaving with the bar open keeps the wider handle.
-            if (btnWidth.Value == 0)
+            if (btnCol.Width.Value == 0)
             {
-                if (fuckit.Width.Value > 5)
+                if (placerCol.Width.Value > 5)
                 {
                     Storyboard sb = this.FindResource("Collapsed") as Storyboard;
                     sb.Begin();
