@@ -1,5 +1,5 @@
 // Stand-in for System.Waf.Applications, which NuGet does not serve here: only the view and
-// view-model members that 004_SlimDesktopControls uses.
+// view-model members that SlimDesktop uses.
 using System.ComponentModel;
 
 namespace System.Waf.Applications
